@@ -1,0 +1,10 @@
+namespace BRIBERIO.DatabaseObjects
+{
+	public class NotNulls : SqlConstraints
+	{
+		public NotNulls()
+			: base()
+		{
+		}
+	}
+}
