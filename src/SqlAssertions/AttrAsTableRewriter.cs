@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using BRIBERIO.LogicObjects;
 using BRIBERIO.DatabaseObjects;
+using IDs = BRIBERIO.LogicObjects.IDs;
+using DataType = BRIBERIO.LogicObjects.DataType;
 
 namespace SqlAssertions
 {

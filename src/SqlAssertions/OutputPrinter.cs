@@ -4,6 +4,7 @@ using System.Linq;
 using BRIBERIO.LogicObjects;
 using System.IO;
 using BRIBERIO.DatabaseObjects;
+using Constant = BRIBERIO.LogicObjects.Constant;
 
 namespace SqlAssertions
 {

@@ -16,7 +16,7 @@ namespace BRIBERIO.DatabaseObjects
 		/// SQL-to-logic and logic-to-SQL tables record which SQL constraint produced each logic
 		/// constraint.
 		/// </summary>
-		public static LogicDatabase TranslateDatabase(Database db, IDs ids)
+		public static LogicDatabase TranslateDatabase(Database db, LogicObjects.IDs ids)
 		{
 			return new Translator(db, ids).ldb;
 		}
@@ -25,7 +25,7 @@ namespace BRIBERIO.DatabaseObjects
 		/// relation names are prefixed with db's name, so db must be the schema the query is
 		/// written against.
 		/// </summary>
-		public static RulesList TranslateSqlAssertion(Query assertion, string predicate, Database db, IDs ids)
+		public static RulesList TranslateSqlAssertion(Query assertion, string predicate, Database db, LogicObjects.IDs ids)
 		{
 			return new Translator(db, ids).TranslateQuery(assertion, predicate);
 		}
@@ -33,31 +33,31 @@ namespace BRIBERIO.DatabaseObjects
 		/// The mapping translation does not need a database at construction, because it switches
 		/// between the two mapped schemas while it translates each assertion.
 		/// </summary>
-		public static LogicMapping TranslateMapping(Mapping mapping, IDs ids)
+		public static LogicMapping TranslateMapping(Mapping mapping, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateMapping(mapping);
 		}
-		public static ValidationPropertyTranslation TranslateStrongMappingSatisfiability(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateStrongMappingSatisfiability(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateStrongMappingSatisfiability(logicMapping, ldb1, ldb2);
 		}
-		public static ValidationPropertyTranslation TranslateStrongMappingSatisfiability_v2(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateStrongMappingSatisfiability_v2(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateStrongMappingSatisfiability_v2(logicMapping, ldb1, ldb2);
 		}
-		public static ValidationPropertyTranslation TranslateWeakMappingSatisfiability(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateWeakMappingSatisfiability(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateWeakMappingSatisfiability(logicMapping, ldb1, ldb2);
 		}
-		public static ValidationPropertyTranslation TranslateWeakMappingSatisfiability_v2(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateWeakMappingSatisfiability_v2(LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateWeakMappingSatisfiability_v2(logicMapping, ldb1, ldb2);
 		}
-		public static ValidationPropertyTranslation TranslateMappingAssertionSatisfiability(MappingAssertion assertion, LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateMappingAssertionSatisfiability(MappingAssertion assertion, LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateMappingAssertionSatisfiability(assertion, logicMapping, ldb1, ldb2);
 		}
-		public static ValidationPropertyTranslation TranslateMappingInferenceWhenAssertionIsFromMapping(MappingAssertion assertion, LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, IDs ids)
+		public static ValidationPropertyTranslation TranslateMappingInferenceWhenAssertionIsFromMapping(MappingAssertion assertion, LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2, LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateMappingInferenceWhenAssertionIsFromMapping(assertion, logicMapping, ldb1, ldb2);
 		}
@@ -69,7 +69,7 @@ namespace BRIBERIO.DatabaseObjects
 			Query q, Database db, 
 			bool qIsFromLdb1, 
 			LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2,
-			IDs ids)
+			LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateQueryAnswerability(q, db, qIsFromLdb1, logicMapping, ldb1, ldb2);
 		}
@@ -81,7 +81,7 @@ namespace BRIBERIO.DatabaseObjects
 			Query q, Database db, 
 			bool qIsFromLdb1, 
 			LogicMapping logicMapping, LogicDatabase ldb1, LogicDatabase ldb2,
-			IDs ids)
+			LogicObjects.IDs ids)
 		{
 			return new Translator(ids).TranslateMappingLosslessness(q, db, qIsFromLdb1, logicMapping, ldb1, ldb2);
 		}
@@ -89,7 +89,7 @@ namespace BRIBERIO.DatabaseObjects
 		// End of public methods
 
 		#region Private methods and constructors
-		private Translator(Database db, IDs ids)
+		private Translator(Database db, LogicObjects.IDs ids)
 		{
 			// The hash fields must point at ldb's own tables before any constraint is translated.
 			// Otherwise AddToHashes would record the links somewhere else.
@@ -103,7 +103,7 @@ namespace BRIBERIO.DatabaseObjects
 			TranslateTables();
 			TranslateViews();
 		}
-		private Translator(IDs ids)
+		private Translator(LogicObjects.IDs ids)
 		{
 			this.ids = ids;
 		}
@@ -176,9 +176,9 @@ namespace BRIBERIO.DatabaseObjects
 			foreach (Column col in table.Columns)
 			{
 				if (col == column)
-					tl.AddWithoutClone(new NullValue(new DataType(column.DataType, ids)));
+					tl.AddWithoutClone(new NullValue(new LogicObjects.DataType(column.DataType, ids)));
 				else
-					tl.AddWithoutClone(new Variable(col.Name, new DataType(col.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(col.Name, new LogicObjects.DataType(col.DataType, ids), ids));
 			}
 			Literal l = new Literal(PrefixedName(table.Name), tl);
 			Constraint c = new Constraint(ids);
@@ -204,7 +204,7 @@ namespace BRIBERIO.DatabaseObjects
 			TermsList t1 = new TermsList(), t2 = new TermsList(), t1Fk = new TermsList(), t2RefKey = new TermsList();
 			foreach (Column col in table.Columns)
 			{
-				Term term = new Variable(col.Name, new DataType(col.DataType, ids), ids);
+				Term term = new Variable(col.Name, new LogicObjects.DataType(col.DataType, ids), ids);
 				t1.AddWithoutClone(term);
 				// The foreign-key terms follow the column order of the table, not the order in
 				// which the foreign key lists its columns. The same holds for the referenced
@@ -215,7 +215,7 @@ namespace BRIBERIO.DatabaseObjects
 			Literal t1Lit = new Literal(PrefixedName(table.Name), t1);
 			foreach (Column refCol in refTable.Columns)
 			{
-				Term term = new Variable(refCol.Name, new DataType(refCol.DataType, ids), ids);
+				Term term = new Variable(refCol.Name, new LogicObjects.DataType(refCol.DataType, ids), ids);
 				t2.AddWithoutClone(term);
 				if (refColumns.Contains(refCol))
 					t2RefKey.AddWithoutClone(term);
@@ -274,8 +274,8 @@ namespace BRIBERIO.DatabaseObjects
 
 			foreach(Column col in table.Columns)
 			{
-				Term t1 = new Variable(col.Name, new DataType(col.DataType, ids), ids),
-					t2 = new Variable(col.Name, new DataType(col.DataType, ids), ids);
+				Term t1 = new Variable(col.Name, new LogicObjects.DataType(col.DataType, ids), ids),
+					t2 = new Variable(col.Name, new LogicObjects.DataType(col.DataType, ids), ids);
 				tl1.AddWithoutClone(t1);
 				tl2.AddWithoutClone(t2);
 
@@ -331,7 +331,7 @@ namespace BRIBERIO.DatabaseObjects
 			TermsList tl = new TermsList(table.Columns.Count);
 			foreach (Column column in table.Columns)
 			{
-				Variable v = new Variable(column.Name, new DataType(column.DataType, ids), ids);
+				Variable v = new Variable(column.Name, new LogicObjects.DataType(column.DataType, ids), ids);
 				tl.AddWithoutClone(v);
 				symbolTable.Add(column, v);
 			}
@@ -472,7 +472,7 @@ namespace BRIBERIO.DatabaseObjects
 				TermsList tl = new TermsList(((RelationOccurrence)jo).Columns.Count);
 				foreach(Column c in ((RelationOccurrence)jo).Columns)
 				{
-					Variable v = new Variable(c.Name, new DataType(c.DataType, ids), ids);
+					Variable v = new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids);
 					tl.AddWithoutClone(v);
 					// Every column occurrence is bound exactly once. Hashtable.Add throws if the
 					// same Column object is bound a second time in one symbol table.
@@ -901,7 +901,7 @@ namespace BRIBERIO.DatabaseObjects
 				{
 					// The subquery's own columns are fresh variables. EXISTS only requires that
 					// some such values exist.
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				}
 				literals.AddWithoutClone(new Literal(predicate, tl));
 			}
@@ -915,7 +915,7 @@ namespace BRIBERIO.DatabaseObjects
 				// IN is limited to the first subquery column. The tested expression is joined to
 				// it with "=".
 				Variable newV = new Variable(((InCondition)condition).Query.Columns[0].Name, 
-								new DataType(((InCondition)condition).Query.Columns[0].DataType, ids), ids);
+								new LogicObjects.DataType(((InCondition)condition).Query.Columns[0].DataType, ids), ids);
 				vl.AddWithoutClone(newV);
 				TermsList eqTl = new TermsList(2);
 				eqTl.AddWithoutClone(TranslateComparableExpression(((InCondition)condition).TestExpression, 
@@ -977,7 +977,7 @@ namespace BRIBERIO.DatabaseObjects
 				else if (exp is StringConstant)
 					return new LogicObjects.Constant((StringConstant)exp, ids);
 				else
-					return new NullValue(new DataType(((NullConstant)exp).DataType, ids));
+					return new NullValue(new LogicObjects.DataType(((NullConstant)exp).DataType, ids));
 			}
 			else
 				return (Variable)symbolTable[exp];
@@ -1040,7 +1040,7 @@ namespace BRIBERIO.DatabaseObjects
 			// arity for the literals to line up.
 			TermsList tl = new TermsList(query.Columns.Count);
 			foreach (Column c in query.Columns)
-				tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+				tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 			Literal lIncluded = new Literal(included, tl);
 			// The including literal gets a new list holding the same Variable objects. Both
 			// literals then range over the same row.
@@ -1068,7 +1068,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate2 = assertion.Predicate2;
 					TermsList tl = new TermsList(sqlMappingAssert.Query2.Columns.Count);
 					foreach(Column c in sqlMappingAssert.Query2.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 					goal.AddWithoutClone(new Literal(predicate2, tl));
 				}
 				// the assertion is either subset or equal so we just check subset instead
@@ -1077,7 +1077,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate1 = assertion.Predicate1;
 					TermsList tl = new TermsList(sqlMappingAssert.Query1.Columns.Count);
 					foreach(Column c in sqlMappingAssert.Query1.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 					goal.AddWithoutClone(new Literal(predicate1, tl));
 				}
 			}
@@ -1131,7 +1131,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate2 = assertion.Predicate2;
 					TermsList tl = new TermsList(sqlMappingAssert.Query2.Columns.Count);
 					foreach(Column c in sqlMappingAssert.Query2.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 					// A new predicate A is forced into the contained query by A(X) & ~q(X) =>
 					// false. The goal then asks for an A row, so satisfying it needs a non-empty
 					// query result.
@@ -1153,7 +1153,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate1 = assertion.Predicate1;
 					TermsList tl = new TermsList(sqlMappingAssert.Query1.Columns.Count);
 					foreach(Column c in sqlMappingAssert.Query1.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 					Literal A = new Literal(ids.AuxPredicate("A"), tl);
 					Literal notA = new Literal(predicate1, tl);
 					notA.Negate();
@@ -1218,7 +1218,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate = assertion.Predicate2;
 					TermsList tl = new TermsList(sqlMappingAssert.Query2.Columns.Count);
 					foreach (Column c in sqlMappingAssert.Query2.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 
 					// One rule per assertion, each with the same argumentless head. The query
 					// variables appear only in the body.
@@ -1233,7 +1233,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate = assertion.Predicate1;
 					TermsList tl = new TermsList(sqlMappingAssert.Query1.Columns.Count);
 					foreach (Column c in sqlMappingAssert.Query1.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 					Literal lHead = new Literal(pred, new TermsList());
 					LiteralsList ll = new LiteralsList(1);
 					ll.AddWithoutClone(new Literal(predicate, tl));
@@ -1298,7 +1298,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate = assertion.Predicate2;
 					TermsList tl = new TermsList(sqlMappingAssert.Query2.Columns.Count);
 					foreach (Column c in sqlMappingAssert.Query2.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 
 					// The query is not used directly. A new predicate bound to it by a denial
 					// constraint is used, and the goal rule fires on that predicate.
@@ -1322,7 +1322,7 @@ namespace BRIBERIO.DatabaseObjects
 					string predicate = assertion.Predicate1;
 					TermsList tl = new TermsList(sqlMappingAssert.Query1.Columns.Count);
 					foreach (Column c in sqlMappingAssert.Query1.Columns)
-						tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+						tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 
 					Literal constant = new Literal(ids.AuxPredicate("A"), tl);
 					Literal notLit = new Literal(predicate, tl);
@@ -1387,7 +1387,7 @@ namespace BRIBERIO.DatabaseObjects
 				string predicate2 = logicMappingAssertion.Predicate2;
 				TermsList tl = new TermsList(sqlMappingAssert.Query2.Columns.Count);
 				foreach(Column c in sqlMappingAssert.Query2.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal A = new Literal(ids.AuxPredicate("B"), tl);
 				Literal notA = new Literal(predicate2, tl);
 				notA.Negate();
@@ -1404,7 +1404,7 @@ namespace BRIBERIO.DatabaseObjects
 				string predicate1 = logicMappingAssertion.Predicate1;
 				TermsList tl = new TermsList(sqlMappingAssert.Query1.Columns.Count);
 				foreach(Column c in sqlMappingAssert.Query1.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal A = new Literal(ids.AuxPredicate("A"), tl);
 				Literal notA = new Literal(predicate1, tl);
 				notA.Negate();
@@ -1503,7 +1503,7 @@ namespace BRIBERIO.DatabaseObjects
 			{
 				TermsList tl = new TermsList(assertion.Query1.Columns.Count);
 				foreach(Column c in assertion.Query1.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal l1 = new Literal(p1, tl);
 				Literal l2 = new Literal(p2, new TermsList(tl));
 				l2.Negate();
@@ -1514,7 +1514,7 @@ namespace BRIBERIO.DatabaseObjects
 			{
 				TermsList tl = new TermsList(assertion.Query2.Columns.Count);
 				foreach(Column c in assertion.Query2.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal l1 = new Literal(p2, tl);
 				Literal l2 = new Literal(p1, new TermsList(tl));
 				l2.Negate();
@@ -1534,7 +1534,7 @@ namespace BRIBERIO.DatabaseObjects
 				LiteralsList body = new LiteralsList(2);
 				TermsList tl = new TermsList(assertion.Query1.Columns.Count);
 				foreach(Column c in assertion.Query1.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal l1 = new Literal(p1, tl);
 				Literal l2 = new Literal(p2, new TermsList(tl));
 				l2.Negate();
@@ -1548,7 +1548,7 @@ namespace BRIBERIO.DatabaseObjects
 				// rules share no terms.
 				TermsList tl2 = new TermsList(assertion.Query2.Columns.Count);
 				foreach(Column c in assertion.Query2.Columns)
-					tl2.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl2.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				Literal l12 = new Literal(p2, tl2);
 				Literal l22 = new Literal(p1, new TermsList(tl2));
 				l22.Negate();
@@ -1660,7 +1660,7 @@ namespace BRIBERIO.DatabaseObjects
 			LiteralsList goal = new LiteralsList();
 			TermsList terms = new TermsList(q.Columns.Count);
 			foreach(Column c in q.Columns)
-				terms.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+				terms.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 			Literal newPred = new Literal(pred, terms), newPredAnswer = new Literal(newQueryPred, new TermsList(terms));
 			newPredAnswer.Negate();
 			goal.AddWithoutClone(newPred);
@@ -1704,7 +1704,7 @@ namespace BRIBERIO.DatabaseObjects
 				Query querySql = qIsFromLdb1? logicMapping.GetSqlMappingAssertion(assert).Query1 : logicMapping.GetSqlMappingAssertion(assert).Query2;
 				TermsList tl = new TermsList(querySql.Columns.Count);
 				foreach(Column c in querySql.Columns)
-					tl.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+					tl.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 				// q2(X?) & ~ q'2(X?) => false
 				Literal conv = new Literal(qIsFromLdb1? assert.Predicate1 : assert.Predicate2, tl);
 				Literal convChase = new Literal(qIsFromLdb1? PrefixedName(newDbName, assert.Predicate1) : PrefixedName(newDbName, assert.Predicate2), new TermsList(tl));
@@ -1768,7 +1768,7 @@ namespace BRIBERIO.DatabaseObjects
 			LiteralsList goal = new LiteralsList();
 			TermsList terms = new TermsList(q.Columns.Count);
 			foreach(Column c in q.Columns)
-				terms.AddWithoutClone(new Variable(c.Name, new DataType(c.DataType, ids), ids));
+				terms.AddWithoutClone(new Variable(c.Name, new LogicObjects.DataType(c.DataType, ids), ids));
 			Literal newPred1 = new Literal(pred, terms), newPredAnswer1 = new Literal(newPred, new TermsList(terms));
 			newPredAnswer1.Negate();
 			goal.AddWithoutClone(newPred1);
@@ -1812,7 +1812,7 @@ namespace BRIBERIO.DatabaseObjects
 
 		#region Fields
 		private LogicDatabase ldb;
-		private IDs ids;
+		private LogicObjects.IDs ids;
 		private Database db;
 		private Hashtable sqlToLogic;
 		private Hashtable logicToSql;

@@ -8,6 +8,86 @@ namespace BRIBERIO.SqlParser
 {
 public partial class yytokens :YyLexer {
 /// <summary>
+/// The token rules, by start state. The longest match wins, and of two as long the one declared
+/// first, so keywords, which ignore case, are reserved words. Comments and white space give no
+/// token.
+/// </summary>
+public yytokens(ErrorHandler eh) : base(eh) {
+    Rule("YYINITIAL", @"[ \t\r\n]", 675);
+    Rule("YYINITIAL", @"/\*", 679);
+    Rule("COMMENT", @"\*/", 690);
+    Rule("COMMENT", @".|\n|\r", 698);
+    Rule("YYINITIAL", @"--", 716);
+    Rule("LINE_COMMENT", @"[^\n]", 722);
+    Rule("LINE_COMMENT", @"\n", 728);
+    Rule("YYINITIAL", @"\(", LPAREN_factory);
+    Rule("YYINITIAL", @"\)", RPAREN_factory);
+    Rule("YYINITIAL", @"\.", DOT_factory);
+    Rule("YYINITIAL", @",", COMMA_factory);
+    Rule("YYINITIAL", @";", SEMICOLON_factory);
+    Rule("YYINITIAL", @"=", COMPARISON_1_factory);
+    Rule("YYINITIAL", @"<>", COMPARISON_2_factory);
+    Rule("YYINITIAL", @"<", COMPARISON_3_factory);
+    Rule("YYINITIAL", @"<=", COMPARISON_4_factory);
+    Rule("YYINITIAL", @">", COMPARISON_5_factory);
+    Rule("YYINITIAL", @">=", COMPARISON_6_factory);
+    Rule("YYINITIAL", @"(?i)EQUAL", EQUAL_factory);
+    Rule("YYINITIAL", @"(?i)TO", TO_factory);
+    Rule("YYINITIAL", @"(?i)ADD", ADD_factory);
+    Rule("YYINITIAL", @"(?i)ALL", ALL_factory);
+    Rule("YYINITIAL", @"(?i)ALTER", ALTER_factory);
+    Rule("YYINITIAL", @"(?i)AND", AND_factory);
+    Rule("YYINITIAL", @"(?i)ANY", ANY_factory);
+    Rule("YYINITIAL", @"(?i)ASSERTION", ASSERTION_factory);
+    Rule("YYINITIAL", @"(?i)AS", AS_factory);
+    Rule("YYINITIAL", @"(?i)BETWEEN", BETWEEN_factory);
+    Rule("YYINITIAL", @"(?i)(VAR)?CHAR", STRING_factory);
+    Rule("YYINITIAL", @"(?i)CHECK", CHECK_factory);
+    Rule("YYINITIAL", @"(?i)CONSTRAINT", CONSTRAINT_factory);
+    Rule("YYINITIAL", @"(?i)CREATE", CREATE_factory);
+    Rule("YYINITIAL", @"(?i)DISTINCT", DISTINCT_factory);
+    Rule("YYINITIAL", @"(?i)EXISTS", EXISTS_factory);
+    Rule("YYINITIAL", @"(?i)FALSE", FALSE_factory);
+    Rule("YYINITIAL", @"(?i)FLOAT|REAL", REAL_factory);
+    Rule("YYINITIAL", @"(?i)FOREIGN", FOREIGN_factory);
+    Rule("YYINITIAL", @"(?i)FROM", FROM_factory);
+    Rule("YYINITIAL", @"(?i)FULL", FULL_factory);
+    Rule("YYINITIAL", @"(?i)GO", GO_factory);
+    Rule("YYINITIAL", @"(?i)INTEGER|INT", INTEGER_factory);
+    Rule("YYINITIAL", @"(?i)INNER", INNER_factory);
+    Rule("YYINITIAL", @"(?i)IN", IN_factory);
+    Rule("YYINITIAL", @"(?i)IS", IS_factory);
+    Rule("YYINITIAL", @"(?i)JOIN", JOIN_factory);
+    Rule("YYINITIAL", @"(?i)KEY", KEY_factory);
+    Rule("YYINITIAL", @"(?i)LEFT", LEFT_factory);
+    Rule("YYINITIAL", @"(?i)MAPPING", MAPPING_factory);
+    Rule("YYINITIAL", @"(?i)NOT", NOT_factory);
+    Rule("YYINITIAL", @"(?i)NULL", NULL_factory);
+    Rule("YYINITIAL", @"(?i)OF", OF_factory);
+    Rule("YYINITIAL", @"(?i)ON", ON_factory);
+    Rule("YYINITIAL", @"(?i)OR", OR_factory);
+    Rule("YYINITIAL", @"(?i)OUTER", OUTER_factory);
+    Rule("YYINITIAL", @"(?i)PRIMARY", PRIMARY_factory);
+    Rule("YYINITIAL", @"(?i)REFERENCES", REFERENCES_factory);
+    Rule("YYINITIAL", @"(?i)RIGHT", RIGHT_factory);
+    Rule("YYINITIAL", @"(?i)SELECT", SELECT_factory);
+    Rule("YYINITIAL", @"(?i)SOME", SOME_factory);
+    Rule("YYINITIAL", @"(?i)SUBSET", SUBSET_factory);
+    Rule("YYINITIAL", @"(?i)SUPERSET", SUPERSET_factory);
+    Rule("YYINITIAL", @"(?i)TABLE", TABLE_factory);
+    Rule("YYINITIAL", @"(?i)TRUE", TRUE_factory);
+    Rule("YYINITIAL", @"(?i)UNION", UNION_factory);
+    Rule("YYINITIAL", @"(?i)UNIQUE", UNIQUE_factory);
+    Rule("YYINITIAL", @"(?i)VIEW", VIEW_factory);
+    Rule("YYINITIAL", @"(?i)WHERE", WHERE_factory);
+    Rule("YYINITIAL", @"[0-9]+", INTCONST_1_factory);
+    Rule("YYINITIAL", @"[0-9]+\.[0-9]+", REALCONST_1_factory);
+    Rule("YYINITIAL", @"'([^']|'')*'", STRINGCONST_1_factory);
+    Rule("YYINITIAL", "\"([^\"]|\"\")*\"", STRINGCONST_2_factory);
+    Rule("YYINITIAL", @"[A-Za-z_][A-Za-z0-9_]*", ID_1_factory);
+    Rule("YYINITIAL", @"\*", STAR_factory);
+}
+/// <summary>
 /// Each factory wraps a constructor so the lexer can build a token object of the matching class
 /// from a shared table; it receives the running lexer so the token can read its text and position.
 /// </summary>

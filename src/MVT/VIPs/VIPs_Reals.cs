@@ -4,6 +4,8 @@ using System.Data.SqlClient;
 using BRIBERIO.DatabaseObjects;
 using BRIBERIO.CQCMethod;
 using BRIBERIO.LogicObjects;
+using DataType = BRIBERIO.LogicObjects.DataType;
+using Constant = BRIBERIO.LogicObjects.Constant;
 
 namespace MVT.VIPs
 {
