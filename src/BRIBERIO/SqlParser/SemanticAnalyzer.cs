@@ -565,7 +565,8 @@ namespace BRIBERIO.SqlParser
             if (database.GetRelation(ast.name) != null)
                 throw new System.Exception("");
 
-            string[] colAliases = HandleIdList_ColAliases(ast.colAliases);
+            // Without a column list, the derived table takes the names of its query's columns.
+            string[] colAliases = ast.colAliases == null ? null : HandleIdList_ColAliases(ast.colAliases);
 
             //Criar a view correspondente
             DB.View view = new DB.View(ast.name, q, colAliases, ast.textStart, ast.textEnd - ast.textStart + 1);
@@ -657,8 +658,8 @@ namespace BRIBERIO.SqlParser
 			}
 			else if(ast is InCondition) 
 			{
-				DB.ComparableExpression exp = HandleAliasIdConst(((IsNullCondition) ast).testExp,symbolTable);
-				DB.Query q = HandleSelectStm(((ExistsCondition)ast).selectStm,(ST)symbolTable.Clone());
+				DB.ComparableExpression exp = HandleAliasIdConst(((InCondition) ast).testExp,symbolTable);
+				DB.Query q = HandleSelectStm(((InCondition)ast).selectStm,(ST)symbolTable.Clone());
 				return new DB.InCondition(exp,q);
 			}
 			else if(ast is IsNullCondition) 
