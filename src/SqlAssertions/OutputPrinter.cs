@@ -53,13 +53,20 @@ namespace SqlAssertions
 
         public static void Print(Literal lit, Dictionary<Variable, string> symbolTable, StreamWriter writer)
         {
-            // Built-ins are written infix as left operand, the operator name, then right operand,
-            // so they need exactly two terms.
+            // Built-ins are written infix as left operand, the operator name, then right operand;
+            // a one-term built-in such as is_null is written as its term, a space, and its name.
             if (lit.IsBuiltIn)     // built-in
             {
                 Print(lit.Terms[0], symbolTable, writer);
-                writer.Write(lit.Name);
-                Print(lit.Terms[1], symbolTable, writer);
+                if (lit.Terms.Count == 1)
+                {
+                    writer.Write(" " + lit.Name);
+                }
+                else
+                {
+                    writer.Write(lit.Name);
+                    Print(lit.Terms[1], symbolTable, writer);
+                }
             }
             else // predicate
             {
@@ -140,7 +147,9 @@ namespace SqlAssertions
 
         /// <summary>
         /// Records, for each head position, whether that head variable also appears in a built-in
-        /// literal of the same rule body.
+        /// literal of the same rule body, or is passed on into a negated derived literal at a
+        /// position already recorded for that predicate. Inner rules come before the rules that
+        /// use them, so one pass is enough.
         /// </summary>
         public static DerivedPredicateMentions Compute(RulesList rules, Database db)
         {
@@ -156,10 +165,10 @@ namespace SqlAssertions
             foreach (Rule rule in rules)
             {
                 int attrIndx = 0;
-                // Head terms are cast to Variable, so a constant in a rule head throws here.
-                foreach (Variable v in rule.Head.Terms)
+                // Only variables can appear in comparisons; constants in the head are skipped.
+                foreach (Term t in rule.Head.Terms)
                 {
-                    if (AppearsInComparison(v, rule.Body))
+                    if (t is Variable && (AppearsInComparison((Variable)t, rule.Body) || IsPassedOnToAccessedAttribute((Variable)t, rule.Body, result)))
                     {
                         // Positions are zero-based; p(X, Y) with only Y in a comparison records
                         // index 1 for p.
@@ -181,6 +190,24 @@ namespace SqlAssertions
                     if (lit.Terms.Contains(v))
                     {
                         return true;
+                    }
+                }
+            }
+            return false;
+        }
+
+        private static bool IsPassedOnToAccessedAttribute(Variable v, LiteralsList lits, DerivedPredicateMentions mentions)
+        {
+            foreach (Literal lit in lits)
+            {
+                if (lit.IsNegated && mentions.Contains(lit.Name))
+                {
+                    for (int i = 0; i < lit.Terms.Count; i++)
+                    {
+                        if (lit.Terms[i].Equals(v) && mentions.GetAccessedAttributeIndexes(lit.Name).Contains(i))
+                        {
+                            return true;
+                        }
                     }
                 }
             }

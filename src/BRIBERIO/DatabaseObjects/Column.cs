@@ -37,7 +37,8 @@ public abstract class Column : ComparableExpression
 	}
 
 	public override int GetHashCode() {
-		return name.GetHashCode() ^ dataType.GetHashCode();
+		// An unaliased constant in a select list has no name.
+		return (name != null ? name.GetHashCode() : 0) ^ dataType.GetHashCode();
 	}
 }
 
@@ -107,6 +108,11 @@ public class UnionColumn : DerivedColumn
 		// column1 = real
 		else if (column1.DataType is RealDataType) {
 			dataType = new RealDataType(ids);
+		}
+
+		// column1 = string, column2 = null: the string side's type, as for null with a string
+		else if (column1.DataType is StringDataType && column2.DataType is NullDataType) {
+			dataType = column1.DataType;
 		}
 
 		// column1 = string constant, column2 = string constant or variable

@@ -206,19 +206,19 @@ namespace BRIBERIO.DatabaseObjects
 			{
 				Term term = new Variable(col.Name, new LogicObjects.DataType(col.DataType, ids), ids);
 				t1.AddWithoutClone(term);
-				// The foreign-key terms follow the column order of the table, not the order in
-				// which the foreign key lists its columns. The same holds for the referenced
-				// columns in refTable's column order.
-				if (columns.Contains(col))
-					t1Fk.AddWithoutClone(term);
 			}
 			Literal t1Lit = new Literal(PrefixedName(table.Name), t1);
 			foreach (Column refCol in refTable.Columns)
 			{
 				Term term = new Variable(refCol.Name, new LogicObjects.DataType(refCol.DataType, ids), ids);
 				t2.AddWithoutClone(term);
-				if (refColumns.Contains(refCol))
-					t2RefKey.AddWithoutClone(term);
+			}
+			// The foreign-key terms follow the order in which the foreign key lists its columns,
+			// so the i-th column is paired with the i-th referenced column.
+			for (int i = 0; i < columns.Count; i++)
+			{
+				t1Fk.AddWithoutClone(t1[table.Columns.IndexOf(columns[i])]);
+				t2RefKey.AddWithoutClone(t2[refTable.Columns.IndexOf(refColumns[i])]);
 			}
 			// The auxiliary predicate holds for every key value that appears in the referenced
 			// table. Its negation in the denial then means "no referenced row matches".
@@ -463,11 +463,12 @@ namespace BRIBERIO.DatabaseObjects
 			if (jo is RelationOccurrence)
 			{
 				// A name the database does not know as a relation is taken to be a view. Its rules
-				// are generated here, and a literal over it is still added below.
+				// are generated here, and a literal over it is still added below. Like that
+				// literal, the rule's head holds the view's columns only.
 				if (db.GetRelation(((RelationOccurrence)jo).Relation.Name) == null)
 				{
 					TranslateView((View)((RelationOccurrence)jo).Relation, rules, (Hashtable)symbolTable.Clone(),
-								new TermsList(variables));
+								new TermsList());
 				}
 				TermsList tl = new TermsList(((RelationOccurrence)jo).Columns.Count);
 				foreach(Column c in ((RelationOccurrence)jo).Columns)
