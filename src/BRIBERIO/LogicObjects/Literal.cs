@@ -32,22 +32,12 @@ namespace BRIBERIO.LogicObjects
 		public Literal(TermsList usedVariables, string l, IDs ids)
 		{
 			l = l.Trim();
-			//does literal represent a positive or negated atom
-			int negpos = l.IndexOf("not");
-			if (negpos != -1)
-			{
-				int tempnegpos = l.IndexOf("is_not_null");
-				if (tempnegpos != -1)
-				{
-					if ((tempnegpos + 3) == negpos)
-						negpos = -1;
-				}
-			}
+			//does literal represent a positive or negated atom: only one written not(...) is negated
+			int negpos = (l.StartsWith("not") && l.Substring(3).TrimStart().StartsWith("(")) ? 0 : -1;
 			if (negpos != -1)
 			{	
 				negated = true;
 				// Strips "not", then the enclosing parentheses, e.g. "not(p(X))" becomes "p(X)".
-				// The second Substring length assumes "not" was at position 0.
 				l = l.Substring(negpos + 3, l.Length - negpos - 3).Trim();
 				l = l.Substring(1,l.Length - negpos - 2).Trim();
 			}

@@ -24,11 +24,11 @@ namespace BRIBERIO.LogicObjects
         }
 
         /// <summary>
-        /// A null has no printable typed form; callers must handle NullValue before calling this.
+        /// A null has no domain and prints as it does untyped.
         /// </summary>
         public override string TextWithDataTypesAndDomains(System.Collections.Hashtable dataType2Domain, System.Collections.Hashtable domain2Id)
         {
-            throw new Exception("");
+            return ToString();
         }
 
         public override Term Clone()

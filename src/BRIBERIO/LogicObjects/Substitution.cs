@@ -116,7 +116,7 @@ public class Substitution
 	}
 
 
-	public String ToString() {
+	public override String ToString() {
 		String res = "";
 
 		for (int i=0; i<this.Count; i++) {

@@ -51,15 +51,6 @@ namespace BRIBERIO.LogicObjects
 				term = new NullValue(new DataType(DataTypeEnum.Integer, ids));
 				return term;
 			}
-			//Real numbers are permitted to containt a '.'. So we must replace. This is
-			//tricky, because we can't just replace all '.' by ','. Otherwise the dots
-			//in table and attribute names would be affected, too. To avoid a more
-			//complicates parsing, we unconditionally replace dots by comma and then try
-			//to parse the term. If parsing fails, it took for an attribute or table name,
-			//and is parsed later in this method.
-			if (t.IndexOf(".") != -1)
-				t = t.Replace(".", ",");
-			
 			// try constant of type string
 			if ((t.IndexOf("'") == 0 && t.LastIndexOf("'") == t.Length - 1) ||
 				(t.IndexOf("\"") == 0 && t.LastIndexOf("\"") == t.Length - 1))
@@ -70,17 +61,16 @@ namespace BRIBERIO.LogicObjects
 			{
 				try
 				{
-					// Parsing uses the current culture. Where the comma is not the decimal
-					// separator, a real such as "1.5" becomes "1,5" and does not parse as a
-					// number, so it falls through to a variable.
-					long tempInteger = Int64.Parse(t);
+					// Numbers are read in the invariant culture, so a real is written with a
+					// decimal point whatever the machine's culture.
+					long tempInteger = Int64.Parse(t, System.Globalization.CultureInfo.InvariantCulture);
 					term = new Constant(tempInteger, new DataType(DataTypeEnum.Integer, ids));
 				}
 				catch
 				{
 					try
 					{
-						double tempReal = System.Double.Parse(t);
+						double tempReal = System.Double.Parse(t, System.Globalization.CultureInfo.InvariantCulture);
 						term = new Constant(tempReal, new DataType(DataTypeEnum.Real, ids));
 					}
 					catch

@@ -60,7 +60,7 @@ namespace BRIBERIO.LogicObjects{
 			// Falls back to the plain form when a lookup is missing or gives null, since the cast
 			// to int then throws.
 			try{
-				int domainId = (int)domain2Id[dataType2Domain[this.type]];
+				int domainId = (int)domain2Id[dataType2Domain[this.type.id]];
 				return this.ToString()  + ":" + this.type.ToString() + ":" + domainId;
 			}catch{
 				return this.ToString();

@@ -19,6 +19,7 @@ public class Constraint
 	
 	public Constraint(IDs ids) {
 		literals = new LiteralsList();
+		label = ids.ConstraintLabel;
 	}
 
 	private Constraint(LiteralsList literals) {
