@@ -163,8 +163,8 @@ public class ConstantsSet
   	}
   	else if (joinedVIPType == VIPType.MultiLengthStringNegationVIP
   		|| joinedVIPType == VIPType.MultiLengthStringOrderVIP) {
-  		// The lengths of both sides are collected, for example sizes 5 and 10 give [5, 10].
-  		// Duplicates are not removed.
+  		// The lengths of both sides are collected once each, for example sizes 5 and 10 give
+  		// [5, 10], and [5, 10] with [10, 20] gives [5, 10, 20].
   		ArrayList al = new ArrayList();
   		if (di1 is StringVIPDomainInfo)
   			al.Add(((StringVIPDomainInfo)di1).Size);
@@ -180,7 +180,11 @@ public class ConstantsSet
 	  	else
   			throw new Exception();
   			
-  		joinedDomain = new MultiLengthStringDomainInfo(di1.Terms, joinedVIPType, al);
+  		ArrayList lengths = new ArrayList();
+  		foreach (int length in al)
+  			if (!lengths.Contains(length))
+  				lengths.Add(length);
+  		joinedDomain = new MultiLengthStringDomainInfo(di1.Terms, joinedVIPType, lengths);
 	}
 
 	else

@@ -118,9 +118,10 @@ namespace BRIBERIO.CQCMethod {
 		}
 
 		/// <summary>
-		/// Joining two domains keeps the stronger order strategy when either side has one. String
-		/// domains of different sizes become multi-length. Any other pair, such as integer with
-		/// string, throws.
+		/// Joining two domains keeps the stronger order strategy when either side has one. Integer
+		/// with real domains become mixed; string domains of different sizes, or with a
+		/// multi-length one, become multi-length. Any other pair, such as integer with string,
+		/// throws.
 		/// </summary>
 		public static VIPType ComputeJoinedDomainVIPType(DomainInfo di1, DomainInfo di2) { 
 			if(di1.vip == VIPType.IntegerNegationVIP && di2.vip == VIPType.IntegerNegationVIP)
@@ -142,6 +143,24 @@ namespace BRIBERIO.CQCMethod {
 				return VIPType.RealOrderVIP;
 			if(di1.vip == VIPType.RealOrderVIP && di2.vip == VIPType.RealNegationVIP)
 				return VIPType.RealOrderVIP;
+
+			if(di1.vip == VIPType.IntegerNegationVIP && di2.vip == VIPType.RealNegationVIP)
+				return VIPType.MixedNegationVIP;
+			if(di1.vip == VIPType.RealNegationVIP && di2.vip == VIPType.IntegerNegationVIP)
+				return VIPType.MixedNegationVIP;
+
+			if(di1.vip == VIPType.IntegerOrderVIP && di2.vip == VIPType.RealOrderVIP)
+				return VIPType.MixedOrderVIP;
+			if(di1.vip == VIPType.RealOrderVIP && di2.vip == VIPType.IntegerOrderVIP)
+				return VIPType.MixedOrderVIP;
+			if(di1.vip == VIPType.IntegerNegationVIP && di2.vip == VIPType.RealOrderVIP)
+				return VIPType.MixedOrderVIP;
+			if(di1.vip == VIPType.RealOrderVIP && di2.vip == VIPType.IntegerNegationVIP)
+				return VIPType.MixedOrderVIP;
+			if(di1.vip == VIPType.IntegerOrderVIP && di2.vip == VIPType.RealNegationVIP)
+				return VIPType.MixedOrderVIP;
+			if(di1.vip == VIPType.RealNegationVIP && di2.vip == VIPType.IntegerOrderVIP)
+				return VIPType.MixedOrderVIP;
 
 			if(di1.vip == VIPType.MixedNegationVIP && di2.vip == VIPType.MixedNegationVIP)
 				return VIPType.MixedNegationVIP;
@@ -173,6 +192,24 @@ namespace BRIBERIO.CQCMethod {
 			if(di1.vip == VIPType.StringNegationVIP && di2.vip == VIPType.StringOrderVIP && ((StringVIPDomainInfo)di1).Size != ((StringVIPDomainInfo)di2).Size)
 				return VIPType.MultiLengthStringOrderVIP;
 			if(di1.vip == VIPType.StringOrderVIP && di2.vip == VIPType.StringNegationVIP && ((StringVIPDomainInfo)di1).Size != ((StringVIPDomainInfo)di2).Size)
+				return VIPType.MultiLengthStringOrderVIP;
+
+			if(di1.vip == VIPType.StringNegationVIP && di2.vip == VIPType.MultiLengthStringNegationVIP)
+				return VIPType.MultiLengthStringNegationVIP;
+			if(di1.vip == VIPType.MultiLengthStringNegationVIP && di2.vip == VIPType.StringNegationVIP)
+				return VIPType.MultiLengthStringNegationVIP;
+
+			if(di1.vip == VIPType.StringOrderVIP && di2.vip == VIPType.MultiLengthStringOrderVIP)
+				return VIPType.MultiLengthStringOrderVIP;
+			if(di1.vip == VIPType.MultiLengthStringOrderVIP && di2.vip == VIPType.StringOrderVIP)
+				return VIPType.MultiLengthStringOrderVIP;
+			if(di1.vip == VIPType.StringNegationVIP && di2.vip == VIPType.MultiLengthStringOrderVIP)
+				return VIPType.MultiLengthStringOrderVIP;
+			if(di1.vip == VIPType.MultiLengthStringOrderVIP && di2.vip == VIPType.StringNegationVIP)
+				return VIPType.MultiLengthStringOrderVIP;
+			if(di1.vip == VIPType.StringOrderVIP && di2.vip == VIPType.MultiLengthStringNegationVIP)
+				return VIPType.MultiLengthStringOrderVIP;
+			if(di1.vip == VIPType.MultiLengthStringNegationVIP && di2.vip == VIPType.StringOrderVIP)
 				return VIPType.MultiLengthStringOrderVIP;
 
 			if(di1.vip == VIPType.MultiLengthStringNegationVIP && di2.vip == VIPType.MultiLengthStringNegationVIP)

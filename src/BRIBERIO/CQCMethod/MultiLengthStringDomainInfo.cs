@@ -18,11 +18,11 @@ namespace BRIBERIO.CQCMethod {
 			this.lengths = lengths;
 
 			length_previousLength = new Hashtable();
-			// Maps each length to one more than the length before it, and the smallest to 0.
-			// Example: 3, 5, 8 map to 0, 4, 6.
+			// Maps each length to the length before it, and the smallest to 0.
+			// Example: 3, 5, 8 map to 0, 3, 5.
 			length_previousLength.Add(lengths[0], 0);
 			for(int i = 1 ; i < lengths.Count ; i++)
-				length_previousLength.Add(lengths[i], (int)lengths[i-1] + 1);
+				length_previousLength.Add(lengths[i], (int)lengths[i-1]);
 		} 
 
 		public ArrayList Lengths {

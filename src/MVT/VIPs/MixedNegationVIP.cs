@@ -68,14 +68,16 @@ namespace MVT.VIPs
 			int last = i - 1;
 			long count;
 			Constant tmp;
+			// The running value is that of the nearest constant or instantiated integer, whether
+			// it holds a long or a double.
+			double current = Convert.ToDouble(tl[i].GetValue());
 			for (; last >= 0; last--)
 			{
 				if (tl[last].DataType.type == DataTypeEnum.Integer)
 				{
-					// The cast (double) unboxes. It throws if GetValue returns a boxed long, so
-					// the neighbour must hold a double.
-					count = (long)Math.Ceiling((double)tl[last+1].GetValue());
+					count = (long)Math.Ceiling(current);
 					tmp = new Constant(count-1, tl[last].DataType);
+					current = count-1;
 					subs.AddReplacement(tl[last], tmp);
 					tl2.Insert(0, tmp);
 				}
@@ -92,12 +94,14 @@ namespace MVT.VIPs
 					last++;
 				// last = tl.Count or tl[last] is a real constant instance
 
+				current = Convert.ToDouble(tl[i].GetValue());
 				for (j = i+1; j<last; j++)
 				{
 					if (tl[j].DataType.type == DataTypeEnum.Integer)
 					{
-						count = (long)Math.Floor((double)tl[j-1].GetValue());
+						count = (long)Math.Floor(current);
 						tmp = new Constant(count+1, tl[j].DataType);
+						current = count+1;
 						subs.AddReplacement(tl[j], tmp);
 						tl2.AddWithoutClone(tmp);
 					}
@@ -114,11 +118,12 @@ namespace MVT.VIPs
 			while (i < tl.Count && tl[i] is VirtualConstant)
 				i++;
 			last = i - 1;
+			current = Convert.ToDouble(tl[i].GetValue());
 			for (; last >= 0; last--)
 			{
-				// Example: next value 3.0 gives 2.999. Values later read through (double) must be
-				// boxed doubles.
-				subs.AddReplacement(tl[last], new Constant(((double)tl[last+1].GetValue()) - 0.001, tl[last].DataType));
+				// Example: next value 3.0 gives 2.999.
+				current -= 0.001;
+				subs.AddReplacement(tl[last], new Constant(current, tl[last].DataType));
 			}
 
 			// virtual constants between constants
@@ -135,12 +140,14 @@ namespace MVT.VIPs
 				{
 					// Unlike the Real-only case, this step is not capped, so it spreads the values
 					// evenly across the whole gap.
-					increment = (((double)tl[last].GetValue()) - (double)tl[i].GetValue())/(last-i);
+					increment = (Convert.ToDouble(tl[last].GetValue()) - Convert.ToDouble(tl[i].GetValue()))/(last-i);
 				}
 
+				current = Convert.ToDouble(tl[i].GetValue());
 				for (j = i+1; j<last; j++)
 				{
-					subs.AddReplacement(tl[j], new Constant(((double)tl[j-1].GetValue()) + increment, tl[j].DataType));
+					current += increment;
+					subs.AddReplacement(tl[j], new Constant(current, tl[j].DataType));
 				}
 			}
 		}

@@ -35,13 +35,14 @@ namespace MVT.VIPs
 				{
 					if (i == terms.Count)
 					{
-						// For Real, an integer-typed candidate is added before the real one, but
-						// only when the gap can still hold an integer.
+						// For Real, an integer-typed candidate is added before the real one; any
+						// integer candidate only when the gap can still hold an integer.
 						if (dt.type == DataTypeEnum.Real && IsThereRoomForIntegersBetween(terms[i - 1], null, di))
 						{
 							constants.AddWithoutClone(new VirtualConstant(terms[i - 1], null, integerType));
 						}
-						constants.AddWithoutClone(new VirtualConstant(terms[i - 1], null, dt));
+						if (dt.type != DataTypeEnum.Integer || IsThereRoomForIntegersBetween(terms[i - 1], null, di))
+							constants.AddWithoutClone(new VirtualConstant(terms[i - 1], null, dt));
 					}
 					else if (i == 0)
 					{
@@ -49,7 +50,8 @@ namespace MVT.VIPs
 						{
 							constants.AddWithoutClone(new VirtualConstant(null, terms[0], integerType));
 						}
-						constants.AddWithoutClone(new VirtualConstant(null, terms[0], dt));
+						if (dt.type != DataTypeEnum.Integer || IsThereRoomForIntegersBetween(null, terms[0], di))
+							constants.AddWithoutClone(new VirtualConstant(null, terms[0], dt));
 					}
 					else
 					{
@@ -57,7 +59,8 @@ namespace MVT.VIPs
 						{
 							constants.AddWithoutClone(new VirtualConstant(terms[i - 1], terms[i], integerType));
 						}
-						constants.AddWithoutClone(new VirtualConstant(terms[i - 1], terms[i], dt));
+						if (dt.type != DataTypeEnum.Integer || IsThereRoomForIntegersBetween(terms[i - 1], terms[i], di))
+							constants.AddWithoutClone(new VirtualConstant(terms[i - 1], terms[i], dt));
 					}
 				}
 			}

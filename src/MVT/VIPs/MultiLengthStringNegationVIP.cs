@@ -117,10 +117,11 @@ public class MultiLengthStringNegationVIP {
 			idx2 = di.GetConstantIndex(c2);
 		}
 
-		// for each constant possible constant value in the vc (c and d not included),
-		// check that there is room for a constant smaller than the next constant
+		// for each constant possible constant value in the vc (c not included, d included),
+		// check that there is room for a constant smaller than the next constant; the new vc
+		// goes just before its upper bound, or at the end when it has none
 		bool room = CheckVirtualConstantAddition(di.Terms, idx1, idx2,
-			di.GetConstantIndex((Constant) t2), vc, di);
+			t2 == null ? di.Terms.Count : di.GetConstantIndex((Constant) t2), vc, di);
 
 		return room;
 	}
@@ -138,7 +139,7 @@ public class MultiLengthStringNegationVIP {
 			s = (string) constants[idx1].GetValue();
 		}
 
-		for (int i = idx1+1; i < idx2; i++) {
+		for (int i = idx1+1; i <= idx2; i++) {
 
 			// first test new VC
 			if (i == newVCidx) {
@@ -151,7 +152,10 @@ public class MultiLengthStringNegationVIP {
 				s = s1;
 			}
 
-			// then the one at position i in constants
+			// then the one at position i in constants, up to the upper bound
+			if (i == constants.Count) {
+				break;
+			}
 			if (constants[i] is VirtualConstant) {
 				VirtualConstant vc = (VirtualConstant) constants[i];
 				string s1 = GetNextString(s, di.GetPreviousLength(vc.DataType.size)+1, vc.DataType.size);
@@ -162,8 +166,8 @@ public class MultiLengthStringNegationVIP {
 			} else {
 				// real constant
 				Constant c = (Constant) constants[i];
-				// check it lexi graphically bigger
-				if (!(s.CompareTo((string) c.GetValue()) < 0)) {
+				// check it lexi graphically bigger, in the domain's ordinal order
+				if (!(String.CompareOrdinal(s, (string) c.GetValue()) < 0)) {
 					return false;
 				}
 				// all okay, just use new string
@@ -213,9 +217,9 @@ public class MultiLengthStringNegationVIP {
 
 		s2Bytes = GetNextString_Helper(s2Bytes, result.Length-1, s2Bytes.Length, size1);
 
-		// if this was found, return it, otherwise signal 'not found'
+		// if this was found, return it without its padding, otherwise signal 'not found'
 		if (s2Bytes != null) {
-			return new string(s2Bytes);
+			return new string(s2Bytes).TrimEnd();
 		} else {
 			return null;
 		}
@@ -223,13 +227,13 @@ public class MultiLengthStringNegationVIP {
 
 
 	/// <summary>
-	/// Examples: "AB" at idx 1 gives "AC". "AZ" at idx 1 blanks the 'Z', steps back and gives "B "
-	/// padded with 'A' to minSize, e.g. "BA" for 2.
+	/// Examples: "AB" at idx 1 with len 2 gives "AC", and with len 3 "ABA". "AZ" at idx 1 with len 2
+	/// blanks the 'Z', steps back and gives "B " padded with 'A' to minSize, e.g. "BA" for 2.
 	/// </summary>
 	private static char[] GetNextString_Helper(char[] s, int idx, int len, int minSize) {
 
 		// idx is last valid position (index) in s, len is total length, minSize is size1
-		// three cases: 1) we are not at last index, just return s padded after idx
+		// three cases: 1) we are not at last index, return s with one more 'A' padded after idx
 		// 2) we are at last idx but s[idx] not at highest value, increment s[idx] and return
 		// the next string with some padding as well. 3) input
 		// is same as 2, except that s[idx] is at the highest value, so we continue with the
@@ -239,7 +243,8 @@ public class MultiLengthStringNegationVIP {
 			if (idx < len-1) {
 				// case 1
 				// return s plus padding
-				for (int i = idx+1; i < minSize; i++) {
+				s[idx+1] = 'A';
+				for (int i = idx+2; i < minSize; i++) {
 					s[i] = 'A';
 				}
 				return s;

@@ -78,7 +78,7 @@ namespace MVT.VIPs{
 			}
 			string lastIntervalFakeString = di.GetLastIntervalFakeString(c1);
 			string nextString = GetNextString(lastIntervalFakeString, vc.DataType.size);
-			if(nextString != null && (c2 == null || nextString.CompareTo((string)c2.GetValue()) < 0))
+			if(nextString != null && (c2 == null || String.CompareOrdinal(nextString, (string)c2.GetValue()) < 0))
 				return true;
 			return false;
 		}
