@@ -3,8 +3,6 @@ using BRIBERIO.DatabaseObjects;
 using ParsingErrorException = BRIBERIO.SqlParser.ParsingErrorException;
 using ParsingErrorHandler = BRIBERIO.SqlParser.ParsingErrorHandler;
 using SemanticAnalyzer = BRIBERIO.SqlParser.SemanticAnalyzer;
-using syntax = BRIBERIO.SqlParser.syntax;
-using yysyntax = BRIBERIO.SqlParser.yysyntax;
 using Xunit;
 
 namespace Tests
@@ -35,7 +33,7 @@ ALTER TABLE Dept ADD CONSTRAINT ckId CHECK (id > 0), UNIQUE (budget);
 
 		public static Tools.SYMBOL Parse(string text)
 		{
-			return new syntax(new yysyntax(), new ParsingErrorHandler("")).Parse(text);
+			return new BRIBERIO.SqlParser.syntax(new BRIBERIO.SqlParser.yysyntax(), new ParsingErrorHandler("")).Parse(text);
 		}
 
 		public static Database ParseSchema(string text, string name, IDs ids)
