@@ -41,6 +41,9 @@ namespace Tools
 
 	internal class LexRule
 	{
+		// Every Parse makes a new lexer, so each pattern is compiled once and shared.
+		private static Dictionary<string, Regex> compiled = new Dictionary<string, Regex>();
+
 		public string state;
 		public Regex regex;
 		public Func<Lexer, object> factory;
@@ -49,7 +52,14 @@ namespace Tools
 		public LexRule(string state, string pattern, Func<Lexer, object> factory, int action)
 		{
 			this.state = state;
-			regex = new Regex(@"\G(?:" + pattern + ")", RegexOptions.CultureInvariant);
+			lock (compiled)
+			{
+				if (!compiled.TryGetValue(pattern, out regex))
+				{
+					regex = new Regex(@"\G(?:" + pattern + ")", RegexOptions.CultureInvariant);
+					compiled.Add(pattern, regex);
+				}
+			}
 			this.factory = factory;
 			this.action = action;
 		}
@@ -58,7 +68,7 @@ namespace Tools
 	public class Lexer
 	{
 		internal YyLexer tokens;
-		internal string text;
+		private string text;
 		private int position;
 		private string state;
 
