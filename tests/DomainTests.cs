@@ -62,6 +62,11 @@ namespace Tests
 			AssertEachCandidateFitsItsGap(di, () => IntegerNegationVIP.GetConstants(Type(DataTypeEnum.Integer), di), IntegerNegationVIP.InstantiateVirtualConstants, 1);
 			di = Domain(new DomainInfo(VIPType.IntegerOrderVIP), 1L, 2L, 5L);
 			AssertEachCandidateFitsItsGap(di, () => IntegerOrderVIP.GetConstants(Type(DataTypeEnum.Integer), di), IntegerOrderVIP.InstantiateVirtualConstants, 3);
+
+			// A constant added after a virtual constant goes in order among the constants.
+			di.AddConstant(new VirtualConstant(di.Terms[1], di.Terms[2], Type(DataTypeEnum.Integer)));
+			Domain(di, 3L, 2L);
+			Assert.Equal(new object[] { 1L, 2L, null, 3L, 5L }, di.Terms.Cast<Term>().Select(t => t.GetValue()));
 		}
 
 		[Fact]

@@ -50,6 +50,10 @@ namespace Tests
 			Assert.Equal("p(X) :- q(X,1.5), note(X), not(r(X))", rule.ToString().Replace(rule.Head.Terms[0].ToString(), "X"));
 			Assert.Equal("T.a", new Rule("p(T.a)", "q('john.doe', T.a, 2.0)", new IDs()).Body[0].Terms[1].Name);
 			Assert.Equal("john.doe", new Rule("p(X)", "q('john.doe', X)", new IDs()).Body[0].Terms[0].GetValue());
+			Literal atom = new Rule("p(X)", "q(X), goal", new IDs()).Body[1];
+			Assert.Equal(("goal", 0), (atom.Name, atom.Arity));
+			TermsList used = new TermsList();
+			Assert.Same(Term.CreateTerm("Y", used, new IDs()), Term.CreateTerm("Y", used, new IDs()));
 		}
 
 		[Fact]

@@ -1,7 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using BRIBERIO.LogicObjects;
+using SqlAssertions;
 using Xunit;
+using DB = BRIBERIO.DatabaseObjects;
 
 namespace Tests
 {
@@ -134,8 +138,43 @@ namespace Tests
 		[Fact]
 		public void AQuerySelectingAConstantTranslates()
 		{
-			Assert.Equal(new[] { ":- emp_salary(_0, _1), _1<0", "" }, Translate(
-				"CREATE ASSERTION a CHECK (NOT EXISTS (SELECT 1 FROM emp e WHERE e.salary < 0))"));
+			Assert.Equal(new[] {
+				":- emp_salary(_0, _1), _1<0",
+				"",
+				"??aux3(_0):- _1=1, dept_id(_2, _3), _3=_0",
+				":- emp_dept(_0, _1), not(??aux3(_1))",
+				"" }, Translate(
+				"CREATE ASSERTION a CHECK (NOT EXISTS (SELECT 1 FROM emp e WHERE e.salary < 0))\n" +
+				"CREATE ASSERTION b CHECK (NOT EXISTS (SELECT * FROM emp e WHERE NOT EXISTS (SELECT 1 FROM dept d WHERE d.id = e.dept)))"));
+		}
+
+		[Fact]
+		public void AnOuterJoinTranslatesItsNullPaddedRows()
+		{
+			Assert.Equal(new[] {
+				"??aux3(_0):- dept_id(_1, _2), _0=_2",
+				":- emp_dept(_0, _1), dept_id(_2, _3), dept_budget(_2, _4), _1=_3, _4 is_null",
+				":- emp_dept(_0, _1), _2 is_null, _3 is_null, _4 is_null, not(??aux3(_1)), _4 is_null",
+				"" }, Translate(
+				"CREATE ASSERTION a CHECK (NOT EXISTS (SELECT * FROM emp e LEFT OUTER JOIN dept d ON e.dept = d.id WHERE d.budget IS NULL))"));
+		}
+
+		[Fact]
+		public void EachUnfoldingHasItsOwnRowsAndKeepsItsJoins()
+		{
+			IDs ids = new IDs();
+			DB.Database db = ParserTests.ParseSchema("CREATE TABLE emp (id INTEGER, dept INTEGER) CREATE TABLE dept (id INTEGER, name CHAR(5))", "S", new DB.IDs());
+			RulesList rules = new RulesList();
+			rules.Add(new Rule("q(A)", "v(A), v(B), A < B", ids));
+			rules.Add(new Rule("v(X)", "emp(X, D), dept(D, N)", ids));
+
+			rules = RuleUnfolder.Unfold(rules, db, "q", ids);
+			LiteralsList body = AttrAsTableRewriter.Rewrite(rules[0].Body, db, ids, DerivedPredicateMentions.Compute(rules, db));
+
+			MemoryStream text = new MemoryStream();
+			using (StreamWriter writer = new StreamWriter(text))
+				OutputPrinter.Print(body, writer);
+			Assert.Equal(":- emp_id(_0, _1), emp_dept(_0, _2), dept_id(_3, _2), emp_id(_4, _5), emp_dept(_4, _6), dept_id(_7, _6), _1<_5", Encoding.UTF8.GetString(text.ToArray()).Trim());
 		}
 
 		[Fact]

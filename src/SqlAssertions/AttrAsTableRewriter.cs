@@ -132,9 +132,8 @@ namespace SqlAssertions
 
 
         /// <summary>
-        /// A variable's first occurrence counts 1; later ones add to it only inside built-ins or
-        /// inside negated derived literals at accessed positions, so a repeat in another positive
-        /// table literal does not raise the count.
+        /// A variable's first occurrence counts 1; later ones add to it inside built-ins, positive
+        /// table literals, or negated derived literals at accessed positions.
         /// </summary>
         public static VariableOccurrenceCount VariableOccurrenceCount(LiteralsList lits, DerivedPredicateMentions dpm)
         {
@@ -151,7 +150,8 @@ namespace SqlAssertions
                         {
                             //cassertions are joined to delta tables by using derived undefined predicate as joining variable
                             //for delta tables, all columns should be counted as selecting columns
-                            if (l.IsBuiltIn || (l.IsNegated && dpm.Contains(l.Name) && dpm.GetAccessedAttributeIndexes(l.Name).Contains(i)))
+                            //a repeat in a positive table literal is a join, so it counts as well
+                            if (l.IsBuiltIn || (!l.IsNegated && !dpm.Contains(l.Name)) || (l.IsNegated && dpm.Contains(l.Name) && dpm.GetAccessedAttributeIndexes(l.Name).Contains(i)))
                             {
                                 int c = count[v];
                                 count[v] = c + 1;

@@ -70,7 +70,7 @@ namespace SqlAssertions
 					// told apart from those of other assertions.
 					string auxPredicate = logicIds.AuxPredicate(null);
 					RulesList rules = Translator.TranslateSqlAssertion(assertion, auxPredicate, db, logicIds);
-					rules = RuleUnfolder.Unfold(rules, db, auxPredicate);
+					rules = RuleUnfolder.Unfold(rules, db, auxPredicate, logicIds);
 					// Mentions are computed after unfolding, because the rewriter below must see
 					// the final rule set of this assertion.
 					DerivedPredicateMentions mentions = DerivedPredicateMentions.Compute(rules, db);

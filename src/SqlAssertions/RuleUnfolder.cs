@@ -10,7 +10,7 @@ namespace SqlAssertions{
 		/// Repeats whole passes until no rule changes, so rule chains of any depth get unfolded to
 		/// base tables, built-ins and negated literals. Cyclic rules would never stop.
 		/// </summary>
-		public static RulesList Unfold(RulesList rules, BRIBERIO.DatabaseObjects.Database db, string queryPredicate){
+		public static RulesList Unfold(RulesList rules, BRIBERIO.DatabaseObjects.Database db, string queryPredicate, BRIBERIO.LogicObjects.IDs ids){
 
 			RulesList result = null;
 
@@ -19,7 +19,7 @@ namespace SqlAssertions{
 				unfolded = false;
 				result = new RulesList();
 				foreach(Rule rule in rules){
-					RulesList unfolding = Unfold(rule, rules, db);
+					RulesList unfolding = Unfold(rule, rules, db, ids);
 					if(unfolding != null) {
 						result.AddRange(unfolding);
 						unfolded = true;
@@ -38,12 +38,12 @@ namespace SqlAssertions{
 		private static RulesList CleanRules(RulesList result, string queryPredicate) {
 			System.Collections.Generic.HashSet<int> toBeRemoved = new System.Collections.Generic.HashSet<int>();
 			bool newRemoved = true;
-			// Repeats while new rules are marked; a rule counts as mentioned even if only marked
-			// rules mention it.
+			// Repeats while new rules are marked; only rules not marked count as mentioning a
+			// predicate, so a helper mentioned only by marked rules is marked too.
 			while(newRemoved) {
 				newRemoved = false;
 				for(int i = 0 ; i < result.Count ; i++)
-					if(!result[i].Head.Name.Equals(queryPredicate) && !IsPredicateMentioned(result[i].Head.Name, result))
+					if(!result[i].Head.Name.Equals(queryPredicate) && !IsPredicateMentioned(result[i].Head.Name, result, toBeRemoved))
 						if(!toBeRemoved.Contains(i)){
 							toBeRemoved.Add(i);
 							newRemoved = true;
@@ -58,16 +58,16 @@ namespace SqlAssertions{
 			return cleanedRules;
 		}
 		
-		private static bool IsPredicateMentioned(string predicate, RulesList rules) {
-			foreach(Rule r in rules)
-				foreach(Literal l in r.Body) 
-					if(l.Name.Equals(predicate))
+		private static bool IsPredicateMentioned(string predicate, RulesList rules, System.Collections.Generic.HashSet<int> toBeRemoved) {
+			for(int i = 0 ; i < rules.Count ; i++)
+				foreach(Literal l in rules[i].Body) 
+					if(!toBeRemoved.Contains(i) && l.Name.Equals(predicate))
 						return true;
 			return false;
 		}
 
 		//Unfold returns null when it could not unfold a rule
-		private static RulesList Unfold(Rule ruleToUnfold, RulesList allRules, Database db) {
+		private static RulesList Unfold(Rule ruleToUnfold, RulesList allRules, Database db, BRIBERIO.LogicObjects.IDs ids) {
 			bool startedUnfolding = false;
 			
 			RulesList res = new RulesList();
@@ -84,7 +84,7 @@ namespace SqlAssertions{
 					
 					RulesList newRes = new RulesList();
 					foreach(Rule r in rs) {
-						LiteralsList tmp = RuleUnfolder.Unfold(lit, r);
+						LiteralsList tmp = RuleUnfolder.Unfold(lit, r, ids);
 						foreach(Rule currentRule in res) {
 							Rule newRule2 = currentRule.Clone();
 							newRule2.Body.Append(tmp);
@@ -115,15 +115,24 @@ namespace SqlAssertions{
 		//Unify the head literal of rule r with the literal lit
 		//Returns r's body (after applying the substitution if any);
 		//An exception is thrown if they do not unify
-		private static LiteralsList Unfold(Literal lit, Rule r){
+		private static LiteralsList Unfold(Literal lit, Rule r, BRIBERIO.LogicObjects.IDs ids){
 			LiteralsList result = new LiteralsList();
 			if(lit.Terms.Count != r.Head.Terms.Count)
 				throw new Exception();
 			Dictionary<Variable, Term> substitution = new Dictionary<Variable, Term>();
 			for(int i = 0 ; i < r.Head.Terms.Count ; i++){
 				//Adds the substitution of variables in the head of r to terms in the body of lit if any			
-				Variable v = (Variable)r.Head.Terms[i];
 				Term t = lit.Terms[i];
+				// A constant or null in the head binds lit's term to it through a built-in.
+				if(!r.Head.Terms[i].IsVariable){
+					TermsList eq = new TermsList();
+					eq.AddWithoutClone(t);
+					if(!r.Head.Terms[i].IsNullValue)
+						eq.AddWithoutClone(r.Head.Terms[i]);
+					result.Add(new Literal(r.Head.Terms[i].IsNullValue ? "is_null" : "=", eq));
+					continue;
+				}
+				Variable v = (Variable)r.Head.Terms[i];
 				if(!substitution.ContainsKey(v))
 					substitution.Add(v, t);
 				else{
@@ -136,10 +145,13 @@ namespace SqlAssertions{
 			foreach(Literal origLit in r.Body){
 				Literal currentLit = origLit.Clone();
 				for(int i = 0 ; i < currentLit.Terms.Count ; i++){
-					// Body variables missing from the head are kept as they are and are not
-					// renamed, so they may clash with variables of the calling rule.
-					if(currentLit.Terms[i].IsVariable && substitution.ContainsKey((Variable)currentLit.Terms[i]))
+					// Body variables missing from the head get fresh variables for this unfolding,
+					// so they clash neither with the calling rule nor with another unfolding.
+					if(currentLit.Terms[i].IsVariable){
+						if(!substitution.ContainsKey((Variable)currentLit.Terms[i]))
+							substitution.Add((Variable)currentLit.Terms[i], new Variable(currentLit.Terms[i].Name, currentLit.Terms[i].DataType, ids));
 						currentLit.Terms[i] = substitution[(Variable)currentLit.Terms[i]];
+					}
 				}
 				result.Add(currentLit);
 			}

@@ -65,7 +65,8 @@ namespace BRIBERIO.CQCMethod {
 
 		/// <summary>
 		/// Returns false for a duplicate. A virtual constant goes right after its lower bound, or
-		/// first when it has none; a real constant goes into sorted position.
+		/// first when it has none; a real constant goes into sorted position among the real
+		/// constants, after the virtual constants of its gap.
 		/// </summary>
 		public virtual bool AddConstant(Term t) {
 			if(t is VirtualConstant) {
@@ -83,6 +84,8 @@ namespace BRIBERIO.CQCMethod {
 			}else{
 				int i;
 				for(i = 0 ; i < this.terms.Count ; i++) {
+					if(this.terms[i] is VirtualConstant)
+						continue;
 					int comp = CompareConstants(t, this.terms[i]);
 					if(comp < 0) 
 						break;					

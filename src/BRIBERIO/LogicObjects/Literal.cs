@@ -141,8 +141,7 @@ namespace BRIBERIO.LogicObjects
 																{
 																	// "is" is tried only after "is_null" and
 																	// "is_not_null", since both contain it. If nothing
-																	// matches, name stays null and the Equals call below
-																	// throws.
+																	// matches, the text is an atom with no terms.
 																	leftparpos = l.IndexOf("is");
 																	if (leftparpos != -1)
 																		name = "is";
@@ -171,8 +170,13 @@ namespace BRIBERIO.LogicObjects
 						}
 					}
 				}
+				if (name == null)
+				{
+					name = l;
+					terms = new TermsList();
+				}
 				// Null tests are unary: only the text before the keyword becomes a term.
-				if (name.Equals("is_null") || name.Equals("is_not_null"))
+				else if (name.Equals("is_null") || name.Equals("is_not_null"))
 				{
 					string ts1 = l.Substring(0, leftparpos).Trim();
 					terms = new TermsList();
@@ -376,9 +380,8 @@ namespace BRIBERIO.LogicObjects
 		}
 		public override int GetHashCode()
 		{
-			// Uses the case-sensitive name hash while Equals ignores case, so literals that differ
-			// only in case can be equal but hash differently.
-			int hashcode = negated.GetHashCode() ^ name.GetHashCode() ^ Arity.GetHashCode();
+			// The name hash ignores case, as Equals does.
+			int hashcode = negated.GetHashCode() ^ StringComparer.CurrentCultureIgnoreCase.GetHashCode(name) ^ Arity.GetHashCode();
 			foreach (Term t in terms)
 				hashcode = hashcode ^ t.GetHashCode();
 			return hashcode;

@@ -38,7 +38,7 @@ namespace BRIBERIO.LogicObjects
 				// Only new variables are recorded; constants are never reused.
 				term = ParseTerm(t, ids);
 				if (term is Variable)
-					usedVariables.Add(term);
+					usedVariables.AddWithoutClone(term);
 			}
 			return term;
 		}

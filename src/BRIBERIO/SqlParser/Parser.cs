@@ -192,7 +192,7 @@ namespace BRIBERIO.SqlParser {
   }
 
   public class SingleSelectStm_1 : SingleSelectStm {
- public SingleSelectStm_1(Tools.Parser yyq) : base( yyq, (SelectClause)(yyq.StackAt(3).m_value), (FromClause)(yyq.StackAt(1).m_value), ((WhereClause)(yyq.StackAt(0).m_value)).cond, ((Tools.SYMBOL)(SELECT)yyq.StackAt(5).m_value).pos, (WhereClause)(yyq.StackAt(0).m_value) != null ?
+ public SingleSelectStm_1(Tools.Parser yyq) : base( yyq, (SelectClause)(yyq.StackAt(3).m_value), (FromClause)(yyq.StackAt(1).m_value), (WhereClause)(yyq.StackAt(0).m_value) != null ? ((WhereClause)(yyq.StackAt(0).m_value)).cond : null, ((Tools.SYMBOL)(SELECT)yyq.StackAt(5).m_value).pos, (WhereClause)(yyq.StackAt(0).m_value) != null ?
   ((WhereClause)(yyq.StackAt(0).m_value)).textEnd : ((FromClause)(yyq.StackAt(1).m_value)).textEnd ) {}
   }
 
@@ -275,7 +275,7 @@ namespace BRIBERIO.SqlParser {
   }
 
   public class DerivedTableSel_1 : DerivedTableSel {
- public DerivedTableSel_1(Tools.Parser yyq) : base( yyq, (SelectStm)(yyq.StackAt(4).m_value), ((ID)yyq.StackAt(1).m_value).name, ((ColumnAliases)(yyq.StackAt(0).m_value)).aliasList, ((Tools.SYMBOL)(LPAREN)yyq.StackAt(5).m_value).pos, (ColumnAliases)(yyq.StackAt(0).m_value) != null ?
+ public DerivedTableSel_1(Tools.Parser yyq) : base( yyq, (SelectStm)(yyq.StackAt(4).m_value), ((ID)yyq.StackAt(1).m_value).name, (ColumnAliases)(yyq.StackAt(0).m_value) != null ? ((ColumnAliases)(yyq.StackAt(0).m_value)).aliasList : null, ((Tools.SYMBOL)(LPAREN)yyq.StackAt(5).m_value).pos, (ColumnAliases)(yyq.StackAt(0).m_value) != null ?
   ((ColumnAliases)(yyq.StackAt(0).m_value)).textEnd : ((Tools.SYMBOL)(ID)yyq.StackAt(1).m_value).pos - 0 + ((ID)yyq.StackAt(1).m_value).yytext.Length - 1 ) {}
   }
 

@@ -766,7 +766,7 @@ namespace BRIBERIO.SqlParser
         {
             if (ast is SelectionParen)
             {
-                HandleSelection(((SelectionParen)ast).selection, q, symbolTable,null);
+                HandleSelection(((SelectionParen)ast).selection, q, symbolTable, newName);
             }
             else if (ast is NamedSelection)
             {
