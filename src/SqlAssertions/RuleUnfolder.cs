@@ -60,9 +60,10 @@ namespace SqlAssertions{
 		
 		private static bool IsPredicateMentioned(string predicate, RulesList rules, System.Collections.Generic.HashSet<int> toBeRemoved) {
 			for(int i = 0 ; i < rules.Count ; i++)
-				foreach(Literal l in rules[i].Body) 
-					if(!toBeRemoved.Contains(i) && l.Name.Equals(predicate))
-						return true;
+				if(!toBeRemoved.Contains(i))
+					foreach(Literal l in rules[i].Body) 
+						if(l.Name.Equals(predicate))
+							return true;
 			return false;
 		}
 
@@ -119,6 +120,9 @@ namespace SqlAssertions{
 			LiteralsList result = new LiteralsList();
 			if(lit.Terms.Count != r.Head.Terms.Count)
 				throw new Exception();
+			// Each unfolding works on a copy of r with fresh variables, so the body variables
+			// missing from the head clash neither with the calling rule nor with another unfolding.
+			r = r.Clone(ids, new System.Collections.Hashtable());
 			Dictionary<Variable, Term> substitution = new Dictionary<Variable, Term>();
 			for(int i = 0 ; i < r.Head.Terms.Count ; i++){
 				//Adds the substitution of variables in the head of r to terms in the body of lit if any			
@@ -145,13 +149,9 @@ namespace SqlAssertions{
 			foreach(Literal origLit in r.Body){
 				Literal currentLit = origLit.Clone();
 				for(int i = 0 ; i < currentLit.Terms.Count ; i++){
-					// Body variables missing from the head get fresh variables for this unfolding,
-					// so they clash neither with the calling rule nor with another unfolding.
-					if(currentLit.Terms[i].IsVariable){
-						if(!substitution.ContainsKey((Variable)currentLit.Terms[i]))
-							substitution.Add((Variable)currentLit.Terms[i], new Variable(currentLit.Terms[i].Name, currentLit.Terms[i].DataType, ids));
+					// Body variables missing from the head keep the fresh variables of r's copy.
+					if(currentLit.Terms[i].IsVariable && substitution.ContainsKey((Variable)currentLit.Terms[i]))
 						currentLit.Terms[i] = substitution[(Variable)currentLit.Terms[i]];
-					}
 				}
 				result.Add(currentLit);
 			}
